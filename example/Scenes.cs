@@ -59,14 +59,14 @@ public static class Scenes
         var continueText = Label("continueText", endPanel.transform, "", new Vector3(0, 2, 0));
         var coinButton = Make("coinButton", endPanel.transform, new Vector3(0, -1, 0));
         coinButton.AddComponent<Image>();
-        var coinButtonText = Label("Text", coinButton.transform, "", new Vector3(0, -1, 0));
+        var coinButtonText = Label("Text", coinButton.transform, "", Vector3.zero);
         var coinText = Label("coinText", endPanel.transform, "", new Vector3(0, -2, 0));
         var retryButton = Make("retryButton", endPanel.transform, new Vector3(-1, -3, 0));
         retryButton.AddComponent<Image>();
-        var retryText = Label("Text", retryButton.transform, "", new Vector3(-1, -3, 0));
+        var retryText = Label("Text", retryButton.transform, "", Vector3.zero);
         var endMainButton = Make("endMainButton", endPanel.transform, new Vector3(1, -3, 0));
         endMainButton.AddComponent<Image>();
-        Label("Text", endMainButton.transform, "MENU", new Vector3(1, -3, 0));
+        Label("Text", endMainButton.transform, "MENU", Vector3.zero);
         var finalScoreText = Label("finalScoreText", endPanel.transform, "", new Vector3(0, 1, 0));
         var expertModeText = Label("expertModeText", endPanel.transform, "", new Vector3(0, 3, 0), false);
         endPanel.SetActive(false);
