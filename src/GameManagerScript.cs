@@ -829,7 +829,7 @@ public class GameManagerScript : MonoBehaviour {
             PlayerPrefs.SetString("scoreSavedToCloud", "false");
             DataGetter.Instance.changeScore();
 
-            if(int.Parse(PlayerPrefs.GetString("coin")) - coinCount >= 0 && !PlayFabManager.Instance.isGuest)
+            if(int.Parse(PlayerPrefs.GetString("coin", "0")) - coinCount >= 0 && !PlayFabManager.Instance.isGuest)
             {
                 isCounting = true;
                 coinButton.SetActive(true);
