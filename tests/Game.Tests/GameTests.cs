@@ -68,6 +68,20 @@ public class GameTests : Play
         Assert.Equal("true", PlayerPrefs.GetString("greenInsShowed"));
     }
 
+    [Fact]
+    public void TheBlueHintShowsUntilTheFirstBlueBoxLandsAndIsRemembered()
+    {
+        var game = StartGame("greenInsShowed true", "redInsShowed true");
+
+        Place(game, "blue_square", 0, -4.4f);
+        Host.Frames(1);
+        Assert.Equal("DON'T SWIPE BLUE BOX!", TextOf("BlueText"));
+        Host.Frames(2);
+        Assert.Equal("1", TextOf("ScoreText"));
+        Assert.Null(Find("BlueText"));
+        Assert.Equal("true", PlayerPrefs.GetString("blueInsShowed"));
+    }
+
     [Theory]
     [InlineData("green_square", 2.7f, 0f, "1", 3)]
     [InlineData("green_square", -2.7f, 0f, "0", 2)]
@@ -271,15 +285,15 @@ public class GameTests : Play
     public void AFallingBoxDrawsATrailOfUpToTwentyPoints()
     {
         StartGameWithoutHints();
-        var line = NextSpawn().Single().GetComponent<Transform>();
+        var box = NextSpawn().Single().transform;
 
         Host.Frames(5);
-        var trail = line.GetComponent<LineRenderer>();
+        var trail = box.GetComponent<LineRenderer>();
         Assert.InRange(trail.positionCount, 4, 6);
         Host.Frames(30);
         Assert.Equal(20, trail.positionCount);
         Assert.True(trail.GetPosition(0).y > trail.GetPosition(19).y);
-        Assert.Equal(line.position, trail.GetPosition(19));
+        Assert.Equal(box.position, trail.GetPosition(19));
     }
 
     [Theory]
