@@ -6,7 +6,6 @@ namespace UnityEngine
 {
     public class Camera : Component
     {
-        public bool orthographic = true;
         public float orthographicSize = 5f;
         public float nearClipPlane = 0.3f;
 
