@@ -108,6 +108,8 @@ public class GameManagerScript : MonoBehaviour {
 
     private bool isCounting = false;
 
+    private bool endPanelScaled = false, pausePanelScaled = false;
+
     public GameObject countText, continueText;
     public GameObject coinButton, coinButtonText;
     public GameObject coinText, retryButton, endMainButton;
@@ -805,21 +807,25 @@ public class GameManagerScript : MonoBehaviour {
 
         if (rightCount <= 0)
         {
-            if (MULTIPLIER > 1f)
+            if (!endPanelScaled)
             {
-                endPanel.transform.localScale *= MULTIPLIER;
-            }
-            for (int i = 0; i < endPanel.transform.childCount; i++)
-            {
-                if (MULTIPLIER < 1f)
+                endPanelScaled = true;
+                if (MULTIPLIER > 1f)
                 {
-                    endPanel.transform.GetChild(i).localScale *= MULTIPLIER;
-                    endPanel.transform.GetChild(i).localPosition = new Vector3(endPanel.transform.GetChild(i).localPosition.x, endPanel.transform.GetChild(i).localPosition.y * MULTIPLIER, endPanel.transform.GetChild(i).localPosition.z);
+                    endPanel.transform.localScale *= MULTIPLIER;
                 }
-                else
+                for (int i = 0; i < endPanel.transform.childCount; i++)
                 {
-                    endPanel.transform.GetChild(i).localScale *= (1f / MULTIPLIER);
-                    endPanel.transform.GetChild(i).localPosition = new Vector3(endPanel.transform.GetChild(i).localPosition.x, endPanel.transform.GetChild(i).localPosition.y * (1f / MULTIPLIER), endPanel.transform.GetChild(i).localPosition.z);
+                    if (MULTIPLIER < 1f)
+                    {
+                        endPanel.transform.GetChild(i).localScale *= MULTIPLIER;
+                        endPanel.transform.GetChild(i).localPosition = new Vector3(endPanel.transform.GetChild(i).localPosition.x, endPanel.transform.GetChild(i).localPosition.y * MULTIPLIER, endPanel.transform.GetChild(i).localPosition.z);
+                    }
+                    else
+                    {
+                        endPanel.transform.GetChild(i).localScale *= (1f / MULTIPLIER);
+                        endPanel.transform.GetChild(i).localPosition = new Vector3(endPanel.transform.GetChild(i).localPosition.x, endPanel.transform.GetChild(i).localPosition.y * (1f / MULTIPLIER), endPanel.transform.GetChild(i).localPosition.z);
+                    }
                 }
             }
             endPanel.SetActive(true);
@@ -891,21 +897,25 @@ public class GameManagerScript : MonoBehaviour {
             {
                 touchScript.SetActive(false);
                 stopCoroutines();
-                if (MULTIPLIER > 1f)
+                if (!pausePanelScaled)
                 {
-                    pausePanel.transform.localScale *= MULTIPLIER;
-                }
-                for (int i = 0; i < pausePanel.transform.childCount; i++)
-                {
-                    if (MULTIPLIER < 1f)
+                    pausePanelScaled = true;
+                    if (MULTIPLIER > 1f)
                     {
-                        pausePanel.transform.GetChild(i).localScale *= MULTIPLIER;
-                        pausePanel.transform.GetChild(i).localPosition = new Vector3(pausePanel.transform.GetChild(i).localPosition.x, pausePanel.transform.GetChild(i).localPosition.y * MULTIPLIER, pausePanel.transform.GetChild(i).localPosition.z);
+                        pausePanel.transform.localScale *= MULTIPLIER;
                     }
-                    else
+                    for (int i = 0; i < pausePanel.transform.childCount; i++)
                     {
-                        pausePanel.transform.GetChild(i).localScale *= (1f / MULTIPLIER);
-                        pausePanel.transform.GetChild(i).localPosition = new Vector3(pausePanel.transform.GetChild(i).localPosition.x, pausePanel.transform.GetChild(i).localPosition.y * (1f / MULTIPLIER), pausePanel.transform.GetChild(i).localPosition.z);
+                        if (MULTIPLIER < 1f)
+                        {
+                            pausePanel.transform.GetChild(i).localScale *= MULTIPLIER;
+                            pausePanel.transform.GetChild(i).localPosition = new Vector3(pausePanel.transform.GetChild(i).localPosition.x, pausePanel.transform.GetChild(i).localPosition.y * MULTIPLIER, pausePanel.transform.GetChild(i).localPosition.z);
+                        }
+                        else
+                        {
+                            pausePanel.transform.GetChild(i).localScale *= (1f / MULTIPLIER);
+                            pausePanel.transform.GetChild(i).localPosition = new Vector3(pausePanel.transform.GetChild(i).localPosition.x, pausePanel.transform.GetChild(i).localPosition.y * (1f / MULTIPLIER), pausePanel.transform.GetChild(i).localPosition.z);
+                        }
                     }
                 }
                 pausePanel.SetActive(true);

@@ -309,4 +309,22 @@ public class GameTests : Play
         Assert.Equal(6 * game.MULTIPLIER, Find("BottomWall").transform.localScale.x, 3);
         Assert.Equal(boxScale, NextSpawn().Single().transform.localScale.x, 3);
     }
+
+    [Fact]
+    public void PanelsAreFittedToTheScreenOnlyOnceHoweverOftenTheyOpen()
+    {
+        Screen.SetResolution(1080, 1440, true);
+        var game = StartGameWithoutHints("coin 3");
+
+        for (int i = 0; i < 2; i++)
+        {
+            game.onPauseButtonClick();
+            game.onResumeButtonClick();
+            LoseAllLives(game);
+            game.onCoinButtonClick();
+        }
+        Assert.Equal(game.MULTIPLIER, game.pausePanel.transform.localScale.x, 3);
+        Assert.Equal(game.MULTIPLIER, game.endPanel.transform.localScale.x, 3);
+        Assert.Equal(1 / game.MULTIPLIER, game.endPanel.transform.Find("countText").localPosition.y, 3);
+    }
 }
