@@ -70,7 +70,7 @@ public class GreenScript : MonoBehaviour
 		}else if(collision.gameObject.name == "RightWall"){
 			GameObject particles = GameObject.Find ("GameControlObject").GetComponent <Constants>().particleSystem;
 			particles.transform.position = new Vector3(2.8f * MULTIPLIER, gameObject.transform.position.y, -1);
-			particles.transform.rotation = new Quaternion(0,270,0,0);
+			particles.transform.rotation = Quaternion.AngleAxis(270, Vector3.up);
 			particles.GetComponent<ParticleSystem>().startColor = Color.green;
 			particles.GetComponent<ParticleSystem>().Play();
 			GameObject.Find ("GameControlObject").GetComponent<GameManagerScript>().playTrueHit();

@@ -69,13 +69,13 @@ public class PurpleScript : MonoBehaviour
 			if (gameObject.transform.position.x > collision.gameObject.transform.position.x) {
 				var part = GameObject.Find ("GameControlObject").GetComponent<Constants> ().particleSystem;
 				part.transform.position = new Vector3 (gameObject.transform.position.x - 0.8f, gameObject.transform.position.y, -1f);
-				part.transform.rotation = new Quaternion (0f, 90f, 0f, 0f);
+				part.transform.rotation = Quaternion.AngleAxis (90f, Vector3.up);
 				part.GetComponent<ParticleSystem> ().startColor = new Color32 (206, 2, 205, 255);
 				part.GetComponent<ParticleSystem> ().Play ();
 			} else {
 				var part = GameObject.Find ("GameControlObject").GetComponent<Constants> ().particleSystem;
 				part.transform.position = new Vector3 (gameObject.transform.position.x + 0.8f, gameObject.transform.position.y, -1f);
-				part.transform.rotation = new Quaternion (0f, 270f, 0f, 0f);
+				part.transform.rotation = Quaternion.AngleAxis (270f, Vector3.up);
 				part.GetComponent<ParticleSystem> ().startColor = new Color32 (206, 2, 205, 255);
 				part.GetComponent<ParticleSystem> ().Play ();
 			}

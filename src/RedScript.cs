@@ -82,7 +82,7 @@ public class RedScript : MonoBehaviour
 			// The particle x does not follow the piece. It is -2.8 scaled by MULTIPLIER, e.g. 1.5
 			// gives -4.2.
 			part.transform.position = new Vector3 (-2.8f * MULTIPLIER, gameObject.transform.position.y, -1f);
-			part.transform.rotation = new Quaternion (0f, 90f, 0f, 0f);
+			part.transform.rotation = Quaternion.AngleAxis (90f, Vector3.up);
 			part.GetComponent<ParticleSystem> ().startColor = Color.red;
 			part.GetComponent<ParticleSystem> ().Play ();
 			GameObject.Find ("GameControlObject").GetComponent<GameManagerScript> ().playTrueHit ();

@@ -81,13 +81,13 @@ public class YellowScript : MonoBehaviour
 			if (gameObject.transform.position.x > collision.gameObject.transform.position.x) {
 				var part = GameObject.Find ("GameControlObject").GetComponent<Constants> ().particleSystem;
 				part.transform.position = new Vector3 (gameObject.transform.position.x - 0.8f, gameObject.transform.position.y, -1f);
-				part.transform.rotation = new Quaternion (0f, 90f, 0f, 0f);
+				part.transform.rotation = Quaternion.AngleAxis (90f, Vector3.up);
 				part.GetComponent<ParticleSystem> ().startColor = Color.yellow;
 				part.GetComponent<ParticleSystem> ().Play ();
 			} else {
 				var part = GameObject.Find ("GameControlObject").GetComponent<Constants> ().particleSystem;
 				part.transform.position = new Vector3 (gameObject.transform.position.x + 0.8f, gameObject.transform.position.y, -1f);
-				part.transform.rotation = new Quaternion (0f, 270f, 0f, 0f);
+				part.transform.rotation = Quaternion.AngleAxis (270f, Vector3.up);
 				part.GetComponent<ParticleSystem> ().startColor = Color.yellow;
 				part.GetComponent<ParticleSystem> ().Play ();
 			}

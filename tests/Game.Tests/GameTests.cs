@@ -115,6 +115,12 @@ public class GameTests : Play
         Host.Frames(1);
         Assert.Equal("1", TextOf("ScoreText"));
         Assert.Empty(Squares());
+        var particles = game.GetComponent<Constants>().particleSystem.transform;
+        Assert.Equal(-1, (particles.rotation * Vector3.forward).x, 3);
+        Place(game, "black_square", -1, 0);
+        Place(game, "yellow_square", -0.2f, 0);
+        Host.Frames(1);
+        Assert.Equal(1, (particles.rotation * Vector3.forward).x, 3);
 
         game.decreaseRight();
         Place(game, "heart_square", 1, 0);
