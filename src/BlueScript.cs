@@ -62,7 +62,7 @@ public class BlueScript : MonoBehaviour
 	void OnCollisionEnter2D (Collision2D collision)
 	{
 		int DOUBLEMODE = 1;
-		if (GameObject.Find ("GameControlObject").GetComponent<GameManagerScript> ().doublePointText.activeSelf) {
+		if (isGameScreen && GameObject.Find ("GameControlObject").GetComponent<GameManagerScript> ().doublePointText.activeSelf) {
 			DOUBLEMODE = 2;
 		}
 		//bottom wall

@@ -58,7 +58,7 @@ public class GreenScript : MonoBehaviour
 
 	void OnCollisionEnter2D(Collision2D collision)
 	{
-		int score = GameObject.Find ("GameControlObject").GetComponent<GameManagerScript> ().doublePointText.activeSelf ? 2 : 1;
+		int score = isGameScreen && GameObject.Find ("GameControlObject").GetComponent<GameManagerScript> ().doublePointText.activeSelf ? 2 : 1;
 		if(collision.gameObject.name == "LeftWall")
 		{
 			GameObject.Find ("GameControlObject").GetComponent<GameManagerScript>().playFalseHit();

@@ -64,7 +64,7 @@ public class RedScript : MonoBehaviour
 		
 		// Doubles the points of a correct hit while doublePointText is shown.
 		int DOUBLEMODE = 1;
-		if (GameObject.Find ("GameControlObject").GetComponent<GameManagerScript> ().doublePointText.activeSelf) {
+		if (isGameScreen && GameObject.Find ("GameControlObject").GetComponent<GameManagerScript> ().doublePointText.activeSelf) {
 			DOUBLEMODE = 2;
 		}
 		//right walls

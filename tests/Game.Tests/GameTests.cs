@@ -208,6 +208,22 @@ public class GameTests : Play
         Assert.NotNull(Find("pausePanel"));
     }
 
+    [Theory]
+    [InlineData(typeof(GreenScript))]
+    [InlineData(typeof(RedScript))]
+    [InlineData(typeof(BlueScript))]
+    public void ABoxOnAScreenWithoutTheGameTakesItsHitsQuietly(Type script)
+    {
+        Run("load Root", "frames 1");
+        var box = new GameObject("box");
+        box.AddComponent<Collider2D>();
+        box.AddComponent(script);
+        new GameObject("other").AddComponent<Collider2D>();
+        Host.Frames(1);
+
+        Assert.DoesNotContain(log, l => l.StartsWith("NullReferenceException"));
+    }
+
     [Fact]
     public void LosingTheLastHeartEndsTheGameAndCoinsBuyAContinue()
     {
