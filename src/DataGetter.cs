@@ -32,11 +32,11 @@ public class DataGetter : MonoBehaviour
 
     void Start()
     {
-        // Keeps a single instance across scenes: a later copy destroys itself. The copy still goes
-        // on to read storage and start its own loop below.
+        // Keeps a single instance across scenes: a later copy destroys itself and goes no further.
         if (Instance)
         {
             DestroyImmediate(gameObject);
+            return;
         }
         else
         {
