@@ -376,7 +376,7 @@ public class GameManagerScript : MonoBehaviour {
                     }
                 }
                 Quaternion redRot = square.transform.rotation;
-                redRot.y += 0.01f;
+                redRot *= Quaternion.AngleAxis(1.15f, Vector3.up);
                 square.transform.rotation = redRot;
             }
 
@@ -635,6 +635,11 @@ public class GameManagerScript : MonoBehaviour {
         {
             GameObject[] squares = GameObject.FindGameObjectsWithTag("Square");
 
+            if (increaseObjectSpeed)
+            {
+                sceneObjectSpeed = sceneObjectSpeed + staticDeltaTime * 0.01f; 
+            }
+
             foreach (GameObject square in squares)
             {
                 bool isDragged;
@@ -656,11 +661,6 @@ public class GameManagerScript : MonoBehaviour {
                     default:
                         isDragged = false;
                         break;
-                }
-
-                if (increaseObjectSpeed)
-                {
-                    sceneObjectSpeed = sceneObjectSpeed + staticDeltaTime * 0.01f; 
                 }
 
                 Vector2 speed = (Vector2.down * sceneObjectSpeed * (staticDeltaTime * 1.25f));
