@@ -124,7 +124,7 @@ public class GameManagerScript : MonoBehaviour {
     void Start()
     {
         wallDist = camera.ViewportToWorldPoint(new Vector3(1, 0, camera.nearClipPlane)).x;
-        MULTIPLIER = float.Parse(Screen.width.ToString()) / float.Parse(Screen.height.ToString()) / (9f / 16f);
+        MULTIPLIER = (float)Screen.width / Screen.height / (9f / 16f);
         setTexts();
         setPositionsOfStaticObjects();
         stages.Add(ONE_BOX);
@@ -461,15 +461,15 @@ public class GameManagerScript : MonoBehaviour {
             {
                 if ((DateTime.Now - endTime).TotalSeconds < 1 && !retryButton.activeSelf)
                 {
-                    countText.transform.GetComponent<Text>().text = 3 + string.Empty;
+                    countText.transform.GetComponent<Text>().text = "3";
                 }
                 else if ((DateTime.Now - endTime).TotalSeconds > 1 && (DateTime.Now - endTime).TotalSeconds < 2 && !retryButton.activeSelf)
                 {
-                    countText.transform.GetComponent<Text>().text = 2 + string.Empty;
+                    countText.transform.GetComponent<Text>().text = "2";
                 }
                 else if ((DateTime.Now - endTime).TotalSeconds > 2 && (DateTime.Now - endTime).TotalSeconds < 3 && !retryButton.activeSelf)
                 {
-                    countText.transform.GetComponent<Text>().text = 1 + string.Empty;
+                    countText.transform.GetComponent<Text>().text = "1";
                 }
                 else if ((DateTime.Now - endTime).TotalSeconds > 3 && !retryButton.activeSelf)
                 {
@@ -665,7 +665,7 @@ public class GameManagerScript : MonoBehaviour {
 
                 Vector2 speed = (Vector2.down * sceneObjectSpeed * (staticDeltaTime * 1.25f));
 
-                speed = square.transform.name.Equals("purple_square(Clone)") ? speed *= 2 : speed;
+                speed = square.transform.name.Equals("purple_square(Clone)") ? speed * 2 : speed;
 
                 if (stages.Contains(SMALL_BOX))
                 {
@@ -692,7 +692,7 @@ public class GameManagerScript : MonoBehaviour {
         {
             yield return new WaitForEndOfFrame();
 
-            int score = int.Parse(scoreText.text.ToString());
+            int score = int.Parse(scoreText.text);
 
             if (stages.Count.Equals(0))
             {
@@ -950,7 +950,7 @@ public class GameManagerScript : MonoBehaviour {
 
     public void onCoinButtonClick()
     {
-        PlayerPrefs.SetString("coin", (int.Parse(PlayerPrefs.GetString("coin")) - coinCount) + string.Empty);
+        PlayerPrefs.SetString("coin", (int.Parse(PlayerPrefs.GetString("coin")) - coinCount).ToString());
         PlayerPrefs.SetString("coinSavedToCloud", "false");
         DataGetter.Instance.changeCoin();
 
@@ -981,13 +981,13 @@ public class GameManagerScript : MonoBehaviour {
     }
 
     public void playTrueHit() {
-       if(PlayerPrefs.GetString("audioOnOff") != string.Empty && Boolean.Parse(PlayerPrefs.GetString("audioOnOff").ToString())) {
+       if(PlayerPrefs.GetString("audioOnOff") != string.Empty && Boolean.Parse(PlayerPrefs.GetString("audioOnOff"))) {
             audioSource.PlayOneShot(trueHit);
         }
     }
 
     public void playFalseHit() {
-        if (PlayerPrefs.GetString("audioOnOff") != string.Empty && Boolean.Parse(PlayerPrefs.GetString("audioOnOff").ToString()))
+        if (PlayerPrefs.GetString("audioOnOff") != string.Empty && Boolean.Parse(PlayerPrefs.GetString("audioOnOff")))
         {
             audioSource.PlayOneShot(falseHit);
         }
