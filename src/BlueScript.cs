@@ -74,7 +74,7 @@ public class BlueScript : MonoBehaviour
 			part.GetComponent<ParticleSystem> ().Play ();
 			GameObject.Find ("GameControlObject").GetComponent<GameManagerScript> ().playTrueHit ();
 			collision.gameObject.GetComponent<MeshRenderer> ().material.color = new Color32 (0, 0, 170, 255);
-			scoreText.text = (int.Parse (scoreText.text.ToString ()) + DOUBLEMODE).ToString ();
+			scoreText.text = (int.Parse (scoreText.text) + DOUBLEMODE).ToString ();
 			
 			Destroy (gameObject);
 			GameObject.Find ("ScoreText").GetComponent<Text> ().color = Color.blue;
@@ -82,8 +82,8 @@ public class BlueScript : MonoBehaviour
 		//side walls
 		else if (collision.gameObject.name == "LeftWall" || collision.gameObject.name == "RightWall") {
 			GameObject.Find ("GameControlObject").GetComponent<GameManagerScript> ().playFalseHit ();
-			if (PlayerPrefs.GetInt ("rgbHighScore") < int.Parse (scoreText.text.ToString ())) {
-				PlayerPrefs.SetInt ("rgbHighScore", int.Parse (scoreText.text.ToString ()));
+			if (PlayerPrefs.GetInt ("rgbHighScore") < int.Parse (scoreText.text)) {
+				PlayerPrefs.SetInt ("rgbHighScore", int.Parse (scoreText.text));
 			}
 			GameObject.Find ("GameControlObject").GetComponent<GameManagerScript> ().decreaseRight ();
 			Destroy (gameObject);

@@ -62,8 +62,8 @@ public class GreenScript : MonoBehaviour
 		if(collision.gameObject.name == "LeftWall")
 		{
 			GameObject.Find ("GameControlObject").GetComponent<GameManagerScript>().playFalseHit();
-			if(PlayerPrefs.GetInt("rgbHighScore") < int.Parse(scoreText.text.ToString())){
-				PlayerPrefs.SetInt("rgbHighScore", int.Parse(scoreText.text.ToString()));
+			if(PlayerPrefs.GetInt("rgbHighScore") < int.Parse(scoreText.text)){
+				PlayerPrefs.SetInt("rgbHighScore", int.Parse(scoreText.text));
 			}
 			GameObject.Find ("GameControlObject").GetComponent<GameManagerScript>().decreaseRight();
 			Destroy(gameObject);
@@ -75,14 +75,14 @@ public class GreenScript : MonoBehaviour
 			particles.GetComponent<ParticleSystem>().Play();
 			GameObject.Find ("GameControlObject").GetComponent<GameManagerScript>().playTrueHit();
 			collision.gameObject.GetComponent<MeshRenderer>().material.color = new Color32 (0,170,0,255);
-			scoreText.text = (int.Parse(scoreText.text.ToString()) + score).ToString();
+			scoreText.text = (int.Parse(scoreText.text) + score).ToString();
 			Destroy (gameObject);
 			GameObject.Find ("ScoreText").GetComponent<Text>().color = new Color32 (0, 170, 0, 255);
 		}else if(collision.gameObject.name == "BottomWall")
 		{
 			GameObject.Find ("GameControlObject").GetComponent<GameManagerScript>().playFalseHit();
-			if(PlayerPrefs.GetInt("rgbHighScore") < int.Parse(scoreText.text.ToString())){
-				PlayerPrefs.SetInt("rgbHighScore", int.Parse(scoreText.text.ToString()));
+			if(PlayerPrefs.GetInt("rgbHighScore") < int.Parse(scoreText.text)){
+				PlayerPrefs.SetInt("rgbHighScore", int.Parse(scoreText.text));
 			}
 			GameObject.Find ("GameControlObject").GetComponent<GameManagerScript>().decreaseRight();
 			Destroy(gameObject);

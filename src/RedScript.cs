@@ -70,8 +70,8 @@ public class RedScript : MonoBehaviour
 		//right walls
 		if (collision.gameObject.name == "RightWall") {
 			GameObject.Find ("GameControlObject").GetComponent<GameManagerScript> ().playFalseHit ();
-			if (PlayerPrefs.GetInt ("rgbHighScore") < int.Parse (scoreText.text.ToString ())) {
-				PlayerPrefs.SetInt ("rgbHighScore", int.Parse (scoreText.text.ToString ()));
+			if (PlayerPrefs.GetInt ("rgbHighScore") < int.Parse (scoreText.text)) {
+				PlayerPrefs.SetInt ("rgbHighScore", int.Parse (scoreText.text));
 			}
 			GameObject.Find ("GameControlObject").GetComponent<GameManagerScript> ().decreaseRight ();
 			Destroy (gameObject);
@@ -87,7 +87,7 @@ public class RedScript : MonoBehaviour
 			part.GetComponent<ParticleSystem> ().Play ();
 			GameObject.Find ("GameControlObject").GetComponent<GameManagerScript> ().playTrueHit ();
 			collision.gameObject.GetComponent<MeshRenderer> ().material.color = new Color32 (170, 00, 00, 255);
-			scoreText.text = (int.Parse (scoreText.text.ToString ()) + DOUBLEMODE).ToString ();
+			scoreText.text = (int.Parse (scoreText.text) + DOUBLEMODE).ToString ();
 			
 			Destroy (gameObject);
 			// Destroy takes effect at the end of the frame, so the code after it still runs.
@@ -96,8 +96,8 @@ public class RedScript : MonoBehaviour
 		//bottom walls
 		else if (collision.gameObject.name == "BottomWall") {
 			GameObject.Find ("GameControlObject").GetComponent<GameManagerScript> ().playFalseHit ();
-			if (PlayerPrefs.GetInt ("rgbHighScore") < int.Parse (scoreText.text.ToString ())) {
-				PlayerPrefs.SetInt ("rgbHighScore", int.Parse (scoreText.text.ToString ()));
+			if (PlayerPrefs.GetInt ("rgbHighScore") < int.Parse (scoreText.text)) {
+				PlayerPrefs.SetInt ("rgbHighScore", int.Parse (scoreText.text));
 			}
 			GameObject.Find ("GameControlObject").GetComponent<GameManagerScript> ().decreaseRight ();
 			Destroy (gameObject);

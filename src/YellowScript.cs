@@ -92,7 +92,7 @@ public class YellowScript : MonoBehaviour
 				part.GetComponent<ParticleSystem> ().Play ();
 			}
 			GameObject.Find ("GameControlObject").GetComponent<GameManagerScript> ().playTrueHit ();
-			scoreText.text = (int.Parse (scoreText.text.ToString ()) + DOUBLEMODE).ToString ();
+			scoreText.text = (int.Parse (scoreText.text) + DOUBLEMODE).ToString ();
 			// A correct hit removes both pieces.
 			Destroy (collision.gameObject);
 			Destroy (gameObject);
@@ -104,8 +104,8 @@ public class YellowScript : MonoBehaviour
 			GameObject.Find ("GameControlObject").GetComponent<GameManagerScript> ().playFalseHit ();
 			// The best score is written only when the current score beats it, before decreaseRight
 			// is called.
-			if (PlayerPrefs.GetInt ("rgbHighScore") < int.Parse (scoreText.text.ToString ())) {
-				PlayerPrefs.SetInt ("rgbHighScore", int.Parse (scoreText.text.ToString ()));
+			if (PlayerPrefs.GetInt ("rgbHighScore") < int.Parse (scoreText.text)) {
+				PlayerPrefs.SetInt ("rgbHighScore", int.Parse (scoreText.text));
 			}
 			GameObject.Find ("GameControlObject").GetComponent<GameManagerScript> ().decreaseRight ();
 			Destroy (gameObject);
