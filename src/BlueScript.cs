@@ -61,9 +61,9 @@ public class BlueScript : MonoBehaviour
 	
 	void OnCollisionEnter2D (Collision2D collision)
 	{
-		int DOUBLEMODE = 1;
+		int points = 1;
 		if (isGameScreen && GameObject.Find ("GameControlObject").GetComponent<GameManagerScript> ().doublePointText.activeSelf) {
-			DOUBLEMODE = 2;
+			points = 2;
 		}
 		//bottom wall
 		if (collision.gameObject.name == "BottomWall") {
@@ -74,7 +74,7 @@ public class BlueScript : MonoBehaviour
 			part.GetComponent<ParticleSystem> ().Play ();
 			GameObject.Find ("GameControlObject").GetComponent<GameManagerScript> ().playTrueHit ();
 			collision.gameObject.GetComponent<MeshRenderer> ().material.color = new Color32 (0, 0, 170, 255);
-			scoreText.text = (int.Parse (scoreText.text) + DOUBLEMODE).ToString ();
+			scoreText.text = (int.Parse (scoreText.text) + points).ToString ();
 			
 			Destroy (gameObject);
 			GameObject.Find ("ScoreText").GetComponent<Text> ().color = Color.blue;

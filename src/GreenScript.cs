@@ -28,7 +28,7 @@ public class GreenScript : MonoBehaviour
 		if(isGameScreen){
 			MULTIPLIER = GameObject.Find ("GameControlObject").GetComponent <GameManagerScript>().MULTIPLIER;
 		}
-		bool draggedBool = true;
+		bool canCheck = true;
 		if(prevPositions.Count >= 10)
 		{
 			prevPositions.RemoveAt(0);
@@ -38,12 +38,12 @@ public class GreenScript : MonoBehaviour
 				
 			}else{
 				dragged = false;
-				draggedBool = false;
+				canCheck = false;
 			}
 		}else{
 			prevPositions.Add(gameObject.transform.localPosition);
 		}
-		if(gameObject.transform.localPosition.x != firstPosition.x && draggedBool)
+		if(gameObject.transform.localPosition.x != firstPosition.x && canCheck)
 		{
 			dragged = true;
 		}
@@ -58,7 +58,7 @@ public class GreenScript : MonoBehaviour
 
 	void OnCollisionEnter2D(Collision2D collision)
 	{
-		int score = isGameScreen && GameObject.Find ("GameControlObject").GetComponent<GameManagerScript> ().doublePointText.activeSelf ? 2 : 1;
+		int points = isGameScreen && GameObject.Find ("GameControlObject").GetComponent<GameManagerScript> ().doublePointText.activeSelf ? 2 : 1;
 		if(collision.gameObject.name == "LeftWall")
 		{
 			GameObject.Find ("GameControlObject").GetComponent<GameManagerScript>().playFalseHit();
@@ -75,7 +75,7 @@ public class GreenScript : MonoBehaviour
 			particles.GetComponent<ParticleSystem>().Play();
 			GameObject.Find ("GameControlObject").GetComponent<GameManagerScript>().playTrueHit();
 			collision.gameObject.GetComponent<MeshRenderer>().material.color = new Color32 (0,170,0,255);
-			scoreText.text = (int.Parse(scoreText.text) + score).ToString();
+			scoreText.text = (int.Parse(scoreText.text) + points).ToString();
 			Destroy (gameObject);
 			GameObject.Find ("ScoreText").GetComponent<Text>().color = new Color32 (0, 170, 0, 255);
 		}else if(collision.gameObject.name == "BottomWall")

@@ -63,9 +63,9 @@ public class RedScript : MonoBehaviour
 	{
 		
 		// Doubles the points of a correct hit while doublePointText is shown.
-		int DOUBLEMODE = 1;
+		int points = 1;
 		if (isGameScreen && GameObject.Find ("GameControlObject").GetComponent<GameManagerScript> ().doublePointText.activeSelf) {
-			DOUBLEMODE = 2;
+			points = 2;
 		}
 		//right walls
 		if (collision.gameObject.name == "RightWall") {
@@ -87,7 +87,7 @@ public class RedScript : MonoBehaviour
 			part.GetComponent<ParticleSystem> ().Play ();
 			GameObject.Find ("GameControlObject").GetComponent<GameManagerScript> ().playTrueHit ();
 			collision.gameObject.GetComponent<MeshRenderer> ().material.color = new Color32 (170, 00, 00, 255);
-			scoreText.text = (int.Parse (scoreText.text) + DOUBLEMODE).ToString ();
+			scoreText.text = (int.Parse (scoreText.text) + points).ToString ();
 			
 			Destroy (gameObject);
 			// Destroy takes effect at the end of the frame, so the code after it still runs.

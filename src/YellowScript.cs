@@ -71,9 +71,9 @@ public class YellowScript : MonoBehaviour
 	void OnCollisionEnter2D (Collision2D collision)
 	{
 		// A correct hit adds 2 while doublePointText is active, otherwise 1.
-		int DOUBLEMODE = 1;
+		int points = 1;
 		if (GameObject.Find ("GameControlObject").GetComponent<GameManagerScript> ().doublePointText.activeSelf) {
-			DOUBLEMODE = 2;
+			points = 2;
 		}
 		//collides with black
 		if (collision.gameObject.name.StartsWith ("black")) {
@@ -92,7 +92,7 @@ public class YellowScript : MonoBehaviour
 				part.GetComponent<ParticleSystem> ().Play ();
 			}
 			GameObject.Find ("GameControlObject").GetComponent<GameManagerScript> ().playTrueHit ();
-			scoreText.text = (int.Parse (scoreText.text) + DOUBLEMODE).ToString ();
+			scoreText.text = (int.Parse (scoreText.text) + points).ToString ();
 			// A correct hit removes both pieces.
 			Destroy (collision.gameObject);
 			Destroy (gameObject);
