@@ -144,8 +144,8 @@ public class DataGetter : MonoBehaviour
                 }
                 else if (PlayerPrefs.HasKey("adsSavedToCloud") && PlayerPrefs.GetString("adsSavedToCloud").Equals("false"))
                 {
-                    PlayFabManager.Instance.saveNoAds(PlayerPrefs.GetString("no_ads") + "");
-                    cloudAds = PlayerPrefs.GetString("no_ads") + "";
+                    PlayFabManager.Instance.saveNoAds(PlayerPrefs.GetString("no_ads"));
+                    cloudAds = PlayerPrefs.GetString("no_ads");
                     noAds = cloudAds;
                 }
 
@@ -178,8 +178,8 @@ public class DataGetter : MonoBehaviour
                 }
                 else if (PlayerPrefs.HasKey("coinSavedToCloud") && PlayerPrefs.GetString("coinSavedToCloud").Equals("false"))
                 {
-                    PlayFabManager.Instance.saveCoin(PlayerPrefs.GetString("coin") + "");
-                    cloudCoin = PlayerPrefs.GetString("coin") + "";
+                    PlayFabManager.Instance.saveCoin(PlayerPrefs.GetString("coin"));
+                    cloudCoin = PlayerPrefs.GetString("coin");
                     coin = cloudCoin;
                 }
 
