@@ -45,7 +45,7 @@ namespace TouchScript.Examples.Colors
 			var scale = Mathf.Sqrt(otherCircle.transform.localScale.x * otherCircle.transform.localScale.x + transform.localScale.x * transform.localScale.x);
 			var color = Color.Lerp(GetComponent<Renderer>().sharedMaterial.color, otherColor, 0.5f);
 			
-			var clone = (GameObject) Instantiate(gameObject);
+			var clone = Instantiate(gameObject);
 			clone.transform.SetParent(transform.parent);
 			clone.transform.localPosition = transform.localPosition;
 			clone.transform.localRotation = transform.localRotation;

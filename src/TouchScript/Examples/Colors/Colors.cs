@@ -30,7 +30,7 @@ namespace TouchScript.Examples.Colors
 			var container = transform.Find("Container");
 			for (var i = 0; i < Total; i++) 
 			{
-				var circle = (Transform)Instantiate(Prefab);
+				var circle = Instantiate(Prefab);
 				circle.SetParent(container);
 				circle.localPosition = new Vector3(UnityEngine.Random.Range(-100, 100), UnityEngine.Random.Range(-100, 100), 0);
 				circle.GetComponent<Renderer>().material.color = colors[UnityEngine.Random.Range(0, colors.Count)];
