@@ -206,19 +206,7 @@ public class GameManagerScript : MonoBehaviour {
         if (pause) {
             if (!endPanel.activeSelf && !pausePanel.activeSelf) {
                 stopCoroutines();
-                if (MULTIPLIER > 1f) {
-                    pausePanel.transform.localScale *= MULTIPLIER;
-                }
-                for (int i = 0; i < pausePanel.transform.childCount; i++) {
-                    if (MULTIPLIER < 1f) {
-                        pausePanel.transform.GetChild(i).localScale *= MULTIPLIER;
-                        pausePanel.transform.GetChild(i).localPosition = new Vector3(pausePanel.transform.GetChild(i).localPosition.x, pausePanel.transform.GetChild(i).localPosition.y * MULTIPLIER, pausePanel.transform.GetChild(i).localPosition.z);
-                    }
-                    else {
-                        pausePanel.transform.GetChild(i).localScale *= (1f / MULTIPLIER);
-                        pausePanel.transform.GetChild(i).localPosition = new Vector3(pausePanel.transform.GetChild(i).localPosition.x, pausePanel.transform.GetChild(i).localPosition.y * (1f / MULTIPLIER), pausePanel.transform.GetChild(i).localPosition.z);
-                    }
-                }
+                fitPanelToScreen(pausePanel, ref pausePanelScaled);
                 pausePanel.SetActive(true);
                 GameObject.Find("PauseButton").GetComponent<Image>().sprite = resumeImage;
                 GameObject.Find("PauseButton").transform.parent = pausePanel.transform;
@@ -788,6 +776,35 @@ public class GameManagerScript : MonoBehaviour {
         }
     }
 
+    /// <summary>
+    /// Fits a panel made for 9:16 to this screen, the first time it opens only.
+    /// </summary>
+    void fitPanelToScreen(GameObject panel, ref bool fitted)
+    {
+        if (fitted)
+        {
+            return;
+        }
+        fitted = true;
+        if (MULTIPLIER > 1f)
+        {
+            panel.transform.localScale *= MULTIPLIER;
+        }
+        for (int i = 0; i < panel.transform.childCount; i++)
+        {
+            if (MULTIPLIER < 1f)
+            {
+                panel.transform.GetChild(i).localScale *= MULTIPLIER;
+                panel.transform.GetChild(i).localPosition = new Vector3(panel.transform.GetChild(i).localPosition.x, panel.transform.GetChild(i).localPosition.y * MULTIPLIER, panel.transform.GetChild(i).localPosition.z);
+            }
+            else
+            {
+                panel.transform.GetChild(i).localScale *= (1f / MULTIPLIER);
+                panel.transform.GetChild(i).localPosition = new Vector3(panel.transform.GetChild(i).localPosition.x, panel.transform.GetChild(i).localPosition.y * (1f / MULTIPLIER), panel.transform.GetChild(i).localPosition.z);
+            }
+        }
+    }
+
     public void decreaseRight()
     {
         rightCount--;
@@ -807,27 +824,7 @@ public class GameManagerScript : MonoBehaviour {
 
         if (rightCount <= 0)
         {
-            if (!endPanelScaled)
-            {
-                endPanelScaled = true;
-                if (MULTIPLIER > 1f)
-                {
-                    endPanel.transform.localScale *= MULTIPLIER;
-                }
-                for (int i = 0; i < endPanel.transform.childCount; i++)
-                {
-                    if (MULTIPLIER < 1f)
-                    {
-                        endPanel.transform.GetChild(i).localScale *= MULTIPLIER;
-                        endPanel.transform.GetChild(i).localPosition = new Vector3(endPanel.transform.GetChild(i).localPosition.x, endPanel.transform.GetChild(i).localPosition.y * MULTIPLIER, endPanel.transform.GetChild(i).localPosition.z);
-                    }
-                    else
-                    {
-                        endPanel.transform.GetChild(i).localScale *= (1f / MULTIPLIER);
-                        endPanel.transform.GetChild(i).localPosition = new Vector3(endPanel.transform.GetChild(i).localPosition.x, endPanel.transform.GetChild(i).localPosition.y * (1f / MULTIPLIER), endPanel.transform.GetChild(i).localPosition.z);
-                    }
-                }
-            }
+            fitPanelToScreen(endPanel, ref endPanelScaled);
             endPanel.SetActive(true);
             touchScript.SetActive(false);
             stopCoroutines();
@@ -897,27 +894,7 @@ public class GameManagerScript : MonoBehaviour {
             {
                 touchScript.SetActive(false);
                 stopCoroutines();
-                if (!pausePanelScaled)
-                {
-                    pausePanelScaled = true;
-                    if (MULTIPLIER > 1f)
-                    {
-                        pausePanel.transform.localScale *= MULTIPLIER;
-                    }
-                    for (int i = 0; i < pausePanel.transform.childCount; i++)
-                    {
-                        if (MULTIPLIER < 1f)
-                        {
-                            pausePanel.transform.GetChild(i).localScale *= MULTIPLIER;
-                            pausePanel.transform.GetChild(i).localPosition = new Vector3(pausePanel.transform.GetChild(i).localPosition.x, pausePanel.transform.GetChild(i).localPosition.y * MULTIPLIER, pausePanel.transform.GetChild(i).localPosition.z);
-                        }
-                        else
-                        {
-                            pausePanel.transform.GetChild(i).localScale *= (1f / MULTIPLIER);
-                            pausePanel.transform.GetChild(i).localPosition = new Vector3(pausePanel.transform.GetChild(i).localPosition.x, pausePanel.transform.GetChild(i).localPosition.y * (1f / MULTIPLIER), pausePanel.transform.GetChild(i).localPosition.z);
-                        }
-                    }
-                }
+                fitPanelToScreen(pausePanel, ref pausePanelScaled);
                 pausePanel.SetActive(true);
                 GameObject.Find("PauseButton").GetComponent<Image>().sprite = resumeImage;
                 GameObject.Find("PauseButton").transform.parent = pausePanel.transform;

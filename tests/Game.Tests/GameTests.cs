@@ -345,6 +345,9 @@ public class GameTests : Play
             LoseAllLives(game);
             game.onCoinButtonClick();
         }
+        Run("background", "frames 1");
+        game.onResumeButtonClick();
+        game.onPauseButtonClick();
         Assert.Equal(game.MULTIPLIER, game.pausePanel.transform.localScale.x, 3);
         Assert.Equal(game.MULTIPLIER, game.endPanel.transform.localScale.x, 3);
         Assert.Equal(1 / game.MULTIPLIER, game.endPanel.transform.Find("countText").localPosition.y, 3);
